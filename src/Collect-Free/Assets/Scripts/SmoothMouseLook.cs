@@ -1,0 +1,156 @@
+using UnityEngine;
+
+public class SmoothMouseLook : MonoBehaviour
+{
+
+    private float rotationX = 0f;
+    public static float offsetX=0;
+    [HideInInspector]
+    public float rotationY=0f;
+    public static float offsetY=0;
+    public float SenXMult, SenYMult;
+    public float sensitivity = 4f;
+    [HideInInspector]
+    public float sensitivityAmt = 4f;
+    public float minimumX = -360F;
+    public float maximumX = 360F;
+    public float minimumY = -85F;
+    public float maximumY = 85F;
+    public float smoothSpeed = 0.35f;
+    private Quaternion originalRotation;
+    private Transform myTransform;
+    private float offset=1f;
+
+    float ydiff;
+    float inity;
+    float xdiff;
+    float initx;
+    float dummyx;
+    float dummyy;
+    private Vector3 speed = new Vector3 (0.0f, 1.0f, 0.0f);
+    bool onpress;
+
+    private float offset1= 1f;
+    void Awake ()
+    {
+        gamemanager = GameObject.Find ("GameManager");
+    }
+
+    GameObject gamemanager;
+
+    void Start ()
+    {
+        shootbutton = GameObject.Find ("shoot-button").GetComponent<GUITexture> ();
+        righttouchpad = GameObject.Find ("touchpad").GetComponent<GUITexture> ();
+		missionclicked = true;
+        offset = 0f;
+        offset1 = 0f;        
+        cam = GameObject.Find ("Main Camera");
+        if (rigidbody)
+            rigidbody.freezeRotation = true;
+        myTransform = transform;
+        originalRotation = myTransform.localRotation;
+        Vector3 upvector = new Vector3(0, Camera.main.transform.eulerAngles.y, 0);
+		originalRotation.eulerAngles = upvector;
+        sensitivityAmt = sensitivity;
+      
+    }
+    
+    public GameObject rocketPrefab;
+    public Transform barrelEnd;
+    public GUITexture shootbutton;
+    public GameObject gun;
+    void Update ()
+    {
+        Invoke ("waiting", 1f);
+    }
+	public static bool missionclicked;
+    private GameObject cam;
+
+    public GUITexture righttouchpad;
+    void waiting ()
+    {
+        if (Time.timeScale != 0 && missionclicked == true) {
+            foreach (Touch touch1 in Input.touches) {
+                if (righttouchpad.GetScreenRect().Contains(touch1.position)) {
+                    if (touch1.phase == TouchPhase.Began) {
+                        onpress = true;
+                        inity = touch1.position.y;
+                        initx = touch1.position.x;
+                    }
+               
+                    if (touch1.phase == TouchPhase.Moved || touch1.phase == TouchPhase.Stationary) {
+                        if (touch1.deltaPosition.y > 0 || touch1.deltaPosition.y < 0 || touch1.deltaPosition.x > 0 || touch1.deltaPosition.x < 0) {
+                            if (onpress) {
+                                xdiff = touch1.position.x - initx;
+                                initx = touch1.position.x;
+                                ydiff = touch1.position.y - inity;
+                                inity = touch1.position.y;
+                                offset = ydiff * 0.2f;
+                                offset1 = xdiff * 0.2f;
+                            }
+                        } else {
+                            offset = ydiff * 0f;
+                            offset1 = xdiff * 0f;
+                        }
+                    }
+               
+          
+                    if (touch1.phase == TouchPhase.Ended || touch1.phase == TouchPhase.Canceled) {
+                        onpress = false;
+                        offset = 0f;
+                        offset1 = 0f;
+                    }
+                }
+             
+                if (shootbutton.GetScreenRect().Contains(touch1.position)) {
+                    SoundController.Static.playgunshot ();
+                    if (touch1.phase == TouchPhase.Began) { 
+                        gun.GetComponent<Animation>().Play ("shoot");
+                        if (GameManager.bulletcount > 0 && Time.timeScale == 1) {
+                            GameObject rocket = Instantiate (rocketPrefab, barrelEnd.position, barrelEnd.rotation) as GameObject;
+                            if (rocket) {
+                                rocket.rigidbody.AddForce (barrelEnd.forward * 20000);
+                                GameManager.instance.ReduceBullets ();
+                            }
+                        }
+                    }
+                }
+            }
+          
+            transform.localEulerAngles += new Vector3(offset, offset1, 0f);
+            rotationX -= offset;	
+            rotationY += offset1;
+         
+            rotationX = ClampAngle(rotationX, minimumX, maximumX);
+            rotationY = ClampAngle(rotationY, minimumY, maximumY);
+
+    
+
+            transform.eulerAngles = new Vector3(rotationX, rotationY, 0);
+           
+        }
+    }
+    public static float ClampAngle(float angle, float min, float max)
+    {
+        angle = angle % 360;
+        if ((angle >= -360F) && (angle <= 360F))
+        {
+            if (angle < -360F)
+            {
+                angle += 360F;
+            }
+            if (angle > 360F)
+            {
+                angle -= 360F;
+            }
+        }
+		return Mathf.Clamp(angle, min, max);
+    }
+
+    void OnGUI ()
+    {
+      
+     
+    }
+}
