@@ -17,6 +17,7 @@ public static class Player
         new GameObject ("shoot-button").AddComponent<GUITexture> ().rect = new Rect (40, 40, 120, 120);
         var cam = new GameObject ("Main Camera");
         cam.AddComponent<Camera> ();
+        cam.transform.eulerAngles = new Vector3 (0, 30, 0);
         var look = cam.AddComponent<SmoothMouseLook> ();
         look.gun = new GameObject ("gun");
         var gun = look.gun.AddComponent<Animation> ();

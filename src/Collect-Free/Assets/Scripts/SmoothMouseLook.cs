@@ -71,6 +71,7 @@ public class SmoothMouseLook : MonoBehaviour
     void waiting ()
     {
         if (Time.timeScale != 0 && missionclicked == true) {
+            offset = offset1 = 0f;
             foreach (Touch touch1 in Input.touches) {
                 if (righttouchpad.GetScreenRect().Contains(touch1.position)) {
                     if (touch1.phase == TouchPhase.Began) {
@@ -104,12 +105,12 @@ public class SmoothMouseLook : MonoBehaviour
                 }
              
                 if (shootbutton.GetScreenRect().Contains(touch1.position)) {
-                    SoundController.Static.playgunshot ();
                     if (touch1.phase == TouchPhase.Began) { 
                         gun.GetComponent<Animation>().Play ("shoot");
                         if (GameManager.bulletcount > 0 && Time.timeScale == 1) {
                             GameObject rocket = Instantiate (rocketPrefab, barrelEnd.position, barrelEnd.rotation) as GameObject;
                             if (rocket) {
+                                SoundController.Static.playgunshot ();
                                 rocket.rigidbody.AddForce (barrelEnd.forward * 20000);
                                 GameManager.instance.ReduceBullets ();
                             }
@@ -122,12 +123,12 @@ public class SmoothMouseLook : MonoBehaviour
             rotationX -= offset;	
             rotationY += offset1;
          
-            rotationX = ClampAngle(rotationX, minimumX, maximumX);
-            rotationY = ClampAngle(rotationY, minimumY, maximumY);
+            rotationX = ClampAngle(rotationX, minimumY, maximumY);
+            rotationY = ClampAngle(rotationY, minimumX, maximumX);
 
     
 
-            transform.eulerAngles = new Vector3(rotationX, rotationY, 0);
+            transform.eulerAngles = originalRotation.eulerAngles + new Vector3(rotationX, rotationY, 0);
            
         }
     }
