@@ -72,21 +72,21 @@ public class SmoothMouseLook : MonoBehaviour
     {
         if (Time.timeScale != 0 && missionclicked == true) {
             offset = offset1 = 0f;
-            foreach (Touch touch1 in Input.touches) {
-                if (righttouchpad.GetScreenRect().Contains(touch1.position)) {
-                    if (touch1.phase == TouchPhase.Began) {
+            foreach (Touch touch in Input.touches) {
+                if (righttouchpad.GetScreenRect().Contains(touch.position)) {
+                    if (touch.phase == TouchPhase.Began) {
                         onpress = true;
-                        inity = touch1.position.y;
-                        initx = touch1.position.x;
+                        inity = touch.position.y;
+                        initx = touch.position.x;
                     }
                
-                    if (touch1.phase == TouchPhase.Moved || touch1.phase == TouchPhase.Stationary) {
-                        if (touch1.deltaPosition.y > 0 || touch1.deltaPosition.y < 0 || touch1.deltaPosition.x > 0 || touch1.deltaPosition.x < 0) {
+                    if (touch.phase == TouchPhase.Moved || touch.phase == TouchPhase.Stationary) {
+                        if (touch.deltaPosition.y > 0 || touch.deltaPosition.y < 0 || touch.deltaPosition.x > 0 || touch.deltaPosition.x < 0) {
                             if (onpress) {
-                                xdiff = touch1.position.x - initx;
-                                initx = touch1.position.x;
-                                ydiff = touch1.position.y - inity;
-                                inity = touch1.position.y;
+                                xdiff = touch.position.x - initx;
+                                initx = touch.position.x;
+                                ydiff = touch.position.y - inity;
+                                inity = touch.position.y;
                                 offset = ydiff * 0.2f;
                                 offset1 = xdiff * 0.2f;
                             }
@@ -97,15 +97,15 @@ public class SmoothMouseLook : MonoBehaviour
                     }
                
           
-                    if (touch1.phase == TouchPhase.Ended || touch1.phase == TouchPhase.Canceled) {
+                    if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
                         onpress = false;
                         offset = 0f;
                         offset1 = 0f;
                     }
                 }
              
-                if (shootbutton.GetScreenRect().Contains(touch1.position)) {
-                    if (touch1.phase == TouchPhase.Began) { 
+                if (shootbutton.GetScreenRect().Contains(touch.position)) {
+                    if (touch.phase == TouchPhase.Began) { 
                         gun.GetComponent<Animation>().Play ("shoot");
                         if (GameManager.bulletcount > 0 && Time.timeScale == 1) {
                             GameObject rocket = Instantiate (rocketPrefab, barrelEnd.position, barrelEnd.rotation) as GameObject;
