@@ -19,7 +19,7 @@ public class SmoothMouseLook : MonoBehaviour
     public float smoothSpeed = 0.35f;
     private Quaternion originalRotation;
     private Transform myTransform;
-    private float offset=1f;
+    private float turnX=1f;
 
     float ydiff;
     float inity;
@@ -30,7 +30,7 @@ public class SmoothMouseLook : MonoBehaviour
     private Vector3 speed = new Vector3 (0.0f, 1.0f, 0.0f);
     bool onpress;
 
-    private float offset1= 1f;
+    private float turnY= 1f;
     void Awake ()
     {
         gamemanager = GameObject.Find ("GameManager");
@@ -43,8 +43,8 @@ public class SmoothMouseLook : MonoBehaviour
         shootbutton = GameObject.Find ("shoot-button").GetComponent<GUITexture> ();
         righttouchpad = GameObject.Find ("touchpad").GetComponent<GUITexture> ();
 		missionclicked = true;
-        offset = 0f;
-        offset1 = 0f;        
+        turnX = 0f;
+        turnY = 0f;        
         cam = GameObject.Find ("Main Camera");
         if (rigidbody)
             rigidbody.freezeRotation = true;
@@ -71,7 +71,7 @@ public class SmoothMouseLook : MonoBehaviour
     void waiting ()
     {
         if (Time.timeScale != 0 && missionclicked == true) {
-            offset = offset1 = 0f;
+            turnX = turnY = 0f;
             foreach (Touch touch in Input.touches) {
                 if (righttouchpad.GetScreenRect().Contains(touch.position)) {
                     if (touch.phase == TouchPhase.Began) {
@@ -87,20 +87,20 @@ public class SmoothMouseLook : MonoBehaviour
                                 initx = touch.position.x;
                                 ydiff = touch.position.y - inity;
                                 inity = touch.position.y;
-                                offset = ydiff * 0.2f;
-                                offset1 = xdiff * 0.2f;
+                                turnX = ydiff * 0.2f;
+                                turnY = xdiff * 0.2f;
                             }
                         } else {
-                            offset = ydiff * 0f;
-                            offset1 = xdiff * 0f;
+                            turnX = ydiff * 0f;
+                            turnY = xdiff * 0f;
                         }
                     }
                
           
                     if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
                         onpress = false;
-                        offset = 0f;
-                        offset1 = 0f;
+                        turnX = 0f;
+                        turnY = 0f;
                     }
                 }
              
@@ -119,9 +119,9 @@ public class SmoothMouseLook : MonoBehaviour
                 }
             }
           
-            transform.localEulerAngles += new Vector3(offset, offset1, 0f);
-            rotationX -= offset;	
-            rotationY += offset1;
+            transform.localEulerAngles += new Vector3(turnX, turnY, 0f);
+            rotationX -= turnX;	
+            rotationY += turnY;
          
             rotationX = ClampAngle(rotationX, minimumY, maximumY);
             rotationY = ClampAngle(rotationY, minimumX, maximumX);
