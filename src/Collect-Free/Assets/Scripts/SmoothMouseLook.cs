@@ -50,8 +50,7 @@ public class SmoothMouseLook : MonoBehaviour
             rigidbody.freezeRotation = true;
         myTransform = transform;
         originalRotation = myTransform.localRotation;
-        Vector3 upvector = new Vector3(0, Camera.main.transform.eulerAngles.y, 0);
-		originalRotation.eulerAngles = upvector;
+		originalRotation.eulerAngles = new Vector3(0, Camera.main.transform.eulerAngles.y, 0);
         sensitivityAmt = sensitivity;
       
     }
